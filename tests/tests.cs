@@ -25,6 +25,7 @@ public class tests
 		Assert.Equal("two",d.dnscs("A.com.cn",cs));
 		Assert.Equal("localhost",d.dnscs("a.cn",cs));
 		Assert.Equal("none",d.dnscs("a.xyz",cs));
+		Assert.Equal("none",d.dnscs("xyz",cs));
 	}
 
 	[Fact]

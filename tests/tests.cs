@@ -13,7 +13,7 @@ public class tests
 	static string db(string sql="")
 	{
 		string f=Path.GetTempFileName(),cs="Data Source="+f;
-		using(var c=new SqliteConnection(cs)){c.Open();new SqliteCommand(File.ReadAllText("../../../../002_part/src/App_Data/dns.sql")+sql,c).ExecuteNonQuery();}
+		using(var c=new SqliteConnection(cs)){c.Open();new SqliteCommand(File.ReadAllText("../../../../jalvatro/App_Data/dns.sql")+sql,c).ExecuteNonQuery();}
 		return cs;
 	}
 

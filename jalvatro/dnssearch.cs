@@ -14,7 +14,8 @@ namespace jalvatro
 			OleDbConnection conn=new OleDbConnection();
 			conn.ConnectionString=cs1;
 			conn.Open();
-			try{
+			try
+			{
 				string ip="";
 				string domain=cs.ToLower();
 				string[] t1;
@@ -73,7 +74,11 @@ namespace jalvatro
 					return "none";
 				else
 					return ip;
-			}finally{conn.Close();}
+			}
+			finally
+			{
+				conn.Close();
+			}
 		}
 
 		public StringBuilder dns(string server,string quest,int port)
@@ -81,7 +86,8 @@ namespace jalvatro
 			StringBuilder remoteip=new StringBuilder();
 			remoteip.Append("版权:示例工作室 Email:contact@studio.example QQ:10000000<br>"+WebUtility.HtmlEncode(quest)+"的DNS信息如下:<br>");
 			TcpClient tc=new TcpClient();
-			try{
+			try
+			{
 				tc.Connect(server,port);
 				// The query ends with CRLF, which the server needs to answer.
 				byte[] b=System.Text.Encoding.ASCII.GetBytes(quest+"\r\n");
@@ -93,7 +99,11 @@ namespace jalvatro
 				while((line=sr.ReadLine())!=null)
 					remoteip.Append(WebUtility.HtmlEncode(line)+"\r\n<br>");
 				sr.Close();
-			}finally{tc.Close();}
+			}
+			finally
+			{
+				tc.Close();
+			}
 			return remoteip;
 		}
 	}

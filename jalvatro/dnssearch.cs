@@ -9,15 +9,14 @@ namespace jalvatro
 
 	public class dnssearch
 	{
-		public string dnscs(string cs,string cs1)
+		public string dnscs(string domain,string cs)
 		{
 			OleDbConnection conn=new OleDbConnection();
-			conn.ConnectionString=cs1;
+			conn.ConnectionString=cs;
 			conn.Open();
 			try
 			{
-				string ip="";
-				string domain=cs.ToLower();
+				string server="";
 				string[] t1;
 				string sql,b;
 				bool isnotfound;
@@ -25,7 +24,7 @@ namespace jalvatro
 				OleDbDataReader dr;
 				string[] syss;
 				char[] a={'.'};
-				t1=domain.Split(a);
+				t1=domain.ToLower().Split(a);
 
 				int i,j;
 				b="";
@@ -65,7 +64,7 @@ namespace jalvatro
 						if(t1[j]==b)
 					{
 						// If several rows match, the last one read wins.
-						ip=dr["server"].ToString();
+						server=dr["server"].ToString();
 						isnotfound=false;
 					}
 				}
@@ -73,7 +72,7 @@ namespace jalvatro
 				if(isnotfound)
 					return "none";
 				else
-					return ip;
+					return server;
 			}
 			finally
 			{
@@ -83,8 +82,8 @@ namespace jalvatro
 
 		public StringBuilder dns(string server,string quest,int port)
 		{
-			StringBuilder remoteip=new StringBuilder();
-			remoteip.Append("版权:示例工作室 Email:contact@studio.example QQ:10000000<br>"+WebUtility.HtmlEncode(quest)+"的DNS信息如下:<br>");
+			StringBuilder answer=new StringBuilder();
+			answer.Append("版权:示例工作室 Email:contact@studio.example QQ:10000000<br>"+WebUtility.HtmlEncode(quest)+"的DNS信息如下:<br>");
 			TcpClient tc=new TcpClient();
 			try
 			{
@@ -97,14 +96,14 @@ namespace jalvatro
 				string line;
 				// Reads until the server closes the connection.
 				while((line=sr.ReadLine())!=null)
-					remoteip.Append(WebUtility.HtmlEncode(line)+"\r\n<br>");
+					answer.Append(WebUtility.HtmlEncode(line)+"\r\n<br>");
 				sr.Close();
 			}
 			finally
 			{
 				tc.Close();
 			}
-			return remoteip;
+			return answer;
 		}
 	}
 }
